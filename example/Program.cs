@@ -19,11 +19,13 @@ public static class Program {
 				scene.gm.JoyPos = new Vector2(float.Parse(word[1]), float.Parse(word[2]));
 			} else if (word[0] == "wait") {
 				Host.Run(float.Parse(word[1]));
-			} else if (GameObject.Find(word[0]) == null) {
-				Console.WriteLine("no object " + word[0]);
-				continue;
 			} else {
-				GameObject.Find(word[0]).SendMessage(word[1], word.Length < 3 ? null : Argument(word[2]));
+				GameObject target = GameObject.Find(word[0]);
+				if (target == null) {
+					Console.WriteLine("no object " + word[0]);
+					continue;
+				}
+				target.SendMessage(word[1], word.Length < 3 ? null : Argument(word[2]));
 			}
 			Status(scene);
 		}
