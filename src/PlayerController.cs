@@ -437,7 +437,7 @@ public class PlayerController : MonoBehaviour {
 					isNektar = true;
 					Destroy(PTC.colobj);
 					SoundPlay("soundEat");
-					eatf=0;
+					XPf=0;
 					PTC.colobj = null;
 					PTC.coltag = null;
 				}
@@ -448,7 +448,7 @@ public class PlayerController : MonoBehaviour {
 					isExtraction = true;
 					Extraction.SetActive(true);
 					SoundPlay("soundEat");
-					Exp=0;
+					XPf=0;
 					PTC.colobj = null;
 					PTC.coltag = null;
 				}

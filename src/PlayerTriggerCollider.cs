@@ -15,6 +15,10 @@ public class PlayerTriggerCollider : MonoBehaviour {
 		freezet -=Time.deltaTime;
 		if(freezet<0){
 			freezet = 0;
+			if(coltag == "food" | coltag == "Nektar" | coltag == "Extraction"){
+				colobj = null;
+				coltag = "null";
+			}
 		}else
 		if(freezet>=0){
           
@@ -48,7 +52,7 @@ public class PlayerTriggerCollider : MonoBehaviour {
 
 	void OnTriggerExit(Collider col) {
 		
-		if(col.CompareTag("food") || col.CompareTag("Animal") || col.CompareTag("water") || col.CompareTag("Nektar") || col.CompareTag("Extraction")) {
+		if(col.gameObject == colobj && (col.CompareTag("food") || col.CompareTag("Animal") || col.CompareTag("water") || col.CompareTag("Nektar") || col.CompareTag("Extraction"))) {
 			colobj = null;
 			coltag = null;
 		}

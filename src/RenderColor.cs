@@ -16,7 +16,7 @@ public class RenderColor: MonoBehaviour {
 		get {
 			// Reading the shared material's colour reflects a value common to every renderer using
 			// it.
-			if (useSharedMaterial) {
+			if (useSharedMaterial && _renderer.sharedMaterial != null) {
 				return _renderer.sharedMaterial.color;
 			}
 			else {
