@@ -593,7 +593,7 @@ else
                 {
 
                     healthCurrent--;   
-                    inFd.sas = 3;
+                    inFd.flashes = 3;
                     GameObject.Find("FadeRed").GetComponent<FadeRed>().StartFade();
                     foodCurrent = 0;
                 }
@@ -804,7 +804,7 @@ else
         // health has dropped since the last frame.
         if ((healthCurrent * 100)/healthMax <= 25){
             if(hpCheck > healthCurrent){
-                inHp.sas = 3;
+                inHp.flashes = 3;
                 hpCheck = healthCurrent;
             }
         }else

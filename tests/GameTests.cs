@@ -85,15 +85,15 @@ public class GameTests {
 		Assert.Equal(0, pc.foodCurrent);
 		Assert.Equal(99, pc.healthCurrent);
 		Assert.True(scene.fadeRed.GetComponent<Image>().enabled);
-		Assert.True(pc.inFd.sas > 0);
+		Assert.True(pc.inFd.flashes > 0);
 		Assert.Equal(0.99f, pc.barHealth.fillAmount, 3);
 		Assert.Equal(0, pc.barFood.fillAmount);
 
 		pc.healthCurrent = 20;
 		Wait(0.02f);
-		Assert.Equal(3, pc.inHp.sas);
+		Assert.Equal(3, pc.inHp.flashes);
 		Wait(1.6f);
-		Assert.Equal(0, pc.inHp.sas);
+		Assert.Equal(0, pc.inHp.flashes);
 		Assert.Equal("1", pc.counterLEVEL.text);
 	}
 
