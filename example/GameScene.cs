@@ -136,7 +136,7 @@ public class GameScene {
 		foreach (string clip in idles) {
 			idle.AddClip(clip, 2);
 		}
-		mascot.AddComponent<panpam>().nameAnim = idles;
+		mascot.AddComponent<RandomIdle>().nameAnim = idles;
 		background = Make("Background", menu);
 		background.AddComponent<GradationUI>();
 		background.AddComponent<BackGroundEffect>();

@@ -1,6 +1,6 @@
 using UnityEngine;
 
-public class panpam : MonoBehaviour {
+public class RandomIdle : MonoBehaviour {
 	
 	private Animation anim;
 	public string[] nameAnim;
