@@ -606,9 +606,9 @@ else
 	void UpdateMovement() {
 
 		// Overwritten every physics step; the inspector value survives only as maxspeed. The
-		// integer percentage truncates first. Energy 50/100, multiplier 1, maxspeed 10 gives (2 +
-		// 10) / 2 = 6 once the /20 is applied to 50 (2.5), i.e. 6.25.
-		runSpeed = (float)((((float)(energyCurrent*100/energyMax))*runSpeed_multiplier/20 + maxspeed)/2);
+		// integer percentage truncates first. Energy 50/100, multiplier 1, maxspeed 10 gives
+		// (50 / 20 + 10) / 2 = 6.25.
+		runSpeed = ((energyCurrent*100/energyMax)*runSpeed_multiplier/20 + maxspeed)/2;
 		if(gm.JoyPos.x<0f){
 			RotatePlayer();
 		}else if(gm.JoyPos.x>0f){
@@ -826,9 +826,9 @@ else
             Damage = defaultDamage;
         }
 		// The bars are filled before the clamps below run.
-		barHealth.fillAmount = (float)((float)healthCurrent/(float)healthMax);
-		barEnergy.fillAmount = (float)((float)energyCurrent/(float)energyMax);
-		barFood.fillAmount = (float)((float)foodCurrent/(float)foodMax);
+		barHealth.fillAmount = (float)healthCurrent/healthMax;
+		barEnergy.fillAmount = (float)energyCurrent/energyMax;
+		barFood.fillAmount = (float)foodCurrent/foodMax;
 
 		if(healthCurrent>healthMax){
 			healthCurrent = healthMax;
