@@ -48,8 +48,7 @@ public class Shot : MonoBehaviour {
 			isParticlePlay = true;
 			// Only objects tagged Animal take damage, and they must carry a BotController.
 			if(hit.collider.tag == "Animal"){
-				BotController bCC = hit.transform.GetComponent<BotController>();
-				bCC.healthCurrent -= Damage;
+				hit.transform.GetComponent<BotController>().healthCurrent -= Damage;
 			}
 		}
 	}
