@@ -103,7 +103,6 @@ public class PlayerController : MonoBehaviour {
 	float XPtimer;
 	float eatf;
 	float XPf;
-	float Exp;
 	float attacktimer;
 	float attackf;
 	float attackfBack;
